@@ -60,7 +60,7 @@ public class DragDropItemCustom : MonoBehaviour
 
 		public void RepositionItem()
 		{
-			// mParent is set by the first OnDrag.
+			// mParent is the list the entry sat in when it was picked up.
 			mTrans.parent = mParent;
 			NGUITools.SetActive(transform.FindChild("UISlicedSpriteDragDrop").gameObject, false);
 			gameObject.AddComponent("UIDragPanelContents");
@@ -75,6 +75,7 @@ public class DragDropItemCustom : MonoBehaviour
 		void Awake ()
 		{
 			mTrans = transform;
+			mParent = mTrans.parent;
 		}
 
 		void OnDrag (Vector2 delta)
@@ -86,7 +87,6 @@ public class DragDropItemCustom : MonoBehaviour
 						mIsDragging = true;
 						// First drag only: moves the entry under DragDropRoot so it is drawn above
 						// the list.
-						mParent = mTrans.parent;
 						mTrans.parent = DragDropRoot.root;
 						Vector3 pos = mTrans.localPosition;
 						pos.z = 0f;
