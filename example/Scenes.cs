@@ -35,20 +35,21 @@ public static class Scenes
 	/// <summary>
 	/// Every task that the game's database names, in the database's order.
 	/// </summary>
-	static List<string> Tasks (Hashtable level, List<string> tasks)
+	static List<string> Tasks ()
+	{
+		TaskLogic.LoadGameDatabase ();
+		List<string> tasks = new List<string> ();
+		AddTasks (TaskLogic.possibleOutcomes, tasks);
+		return tasks.Distinct ().ToList ();
+	}
+
+	static void AddTasks (Hashtable level, List<string> tasks)
 	{
 		foreach (DictionaryEntry entry in level) {
 			tasks.Add ((string)entry.Key);
 			if (entry.Value is Hashtable)
-				Tasks ((Hashtable)entry.Value, tasks);
+				AddTasks ((Hashtable)entry.Value, tasks);
 		}
-		return tasks.Distinct ().ToList ();
-	}
-
-	static List<string> Tasks ()
-	{
-		TaskLogic.LoadGameDatabase ();
-		return Tasks (TaskLogic.possibleOutcomes, new List<string> ());
 	}
 
 	static void TaskOrdering ()

@@ -9,7 +9,7 @@ namespace UnityEngine
 	{
 		public static List<Transform> roots = new List<Transform> ();
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
-		public static Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject> ();
+		internal static Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject> ();
 		public static string[] layers = new string[32];
 		internal static List<Object> destroyed = new List<Object> ();
 		internal static string level;
