@@ -25,14 +25,14 @@ public static class TaskLogic {
 	/// <summary>
 	/// Follows one table level per task, stopping at the first string. For example, incision,
 	/// disecar-pinza, disecar-dedo, alistar-tubo, meter-tubo gives "outcome-perfect-order". If the
-	/// list ends first, the result is null.
+	/// list ends first, or a task has no entry at its level, the result is null.
 	/// </summary>
 	public static string LoadOutcomeId (List<string> list)
 	{
 		Hashtable trace = TaskLogic.possibleOutcomes;
 		string returnedOutcome = null;
 		for (int i = 0; i < list.Count; i++) {
-			if (trace[list[i]].GetType().Equals("".GetType()))
+			if (trace[list[i]] == null || trace[list[i]].GetType().Equals("".GetType()))
 				{
 					returnedOutcome =  (string)trace[list[i]];
 					break;

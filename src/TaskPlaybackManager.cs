@@ -43,6 +43,7 @@ public class TaskPlaybackManager : MonoBehaviour {
 				if(interactiveTask != null)
 				{
 					StartInteractiveTask();
+					break;
 				}
 				else
 				{

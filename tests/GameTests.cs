@@ -170,6 +170,7 @@ public class GameTests
 		TaskLogic.LoadGameDatabase ();
 		Assert.Equal ("outcome-perfect-order", TaskLogic.LoadOutcomeId (perfectOrder.ToList ()));
 		Assert.Null (TaskLogic.LoadOutcomeId (perfectOrder.Take (3).ToList ()));
+		Assert.Null (TaskLogic.LoadOutcomeId (perfectOrder.Reverse ().ToList ()));
 	}
 
 	[Fact]
