@@ -15,12 +15,12 @@ public class CreateDragAndDrop : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-				UIDraggablePanel a = GameObject.Find ("UIPanel (Clipped View)").GetComponent<UIDraggablePanel> ();
+				UIDraggablePanel panel = GameObject.Find ("UIPanel (Clipped View)").GetComponent<UIDraggablePanel> ();
 						// Sideways panel momentum means the user is scrolling, which cancels the
 						// long press.
-						if (Mathf.Abs (a.currentMomentum.x) > 0.03f) {
+						if (Mathf.Abs (panel.currentMomentum.x) > 0.03f) {
 								hizoDrag = true;
-								Debug.Log (a.currentMomentum.x);
+								Debug.Log (panel.currentMomentum.x);
 								transform.Find ("UISlicedSprite").localScale = new Vector3 (60, 60, 1);
 
 						}
@@ -64,8 +64,8 @@ public class CreateDragAndDrop : MonoBehaviour
 		GetComponent<DragDropItemCustom>().prefab =  dropItem.gameObject;
 		NGUITools.SetActive(transform.FindChild("UISlicedSpriteDragDrop").gameObject, true);
 		
-		GameObject DV = GameObject.Find("UIGrid (DragView)");
-		UIGrid LaGrid = DV.GetComponent<UIGrid>();
+		GameObject dragView = GameObject.Find("UIGrid (DragView)");
+		UIGrid LaGrid = dragView.GetComponent<UIGrid>();
 		LaGrid.repositionNow = true;
 	}
 }

@@ -18,8 +18,8 @@ public class DragDropItemCustom : MonoBehaviour
 		/// </summary>
 		void UpdateGrid ()
 		{
-				GameObject DV = GameObject.Find ("UIGrid (DragView)");
-				UIGrid LaGrid = DV.GetComponent<UIGrid> ();
+				GameObject dragView = GameObject.Find ("UIGrid (DragView)");
+				UIGrid LaGrid = dragView.GetComponent<UIGrid> ();
 				LaGrid.repositionNow = true;
 		}
 
@@ -31,8 +31,8 @@ public class DragDropItemCustom : MonoBehaviour
 				// the entry back.
 				DragDropSurfaceCustom surface = (col != null) ? col.gameObject.GetComponent<DragDropSurfaceCustom>() : null;
 
-				GameObject XD = GameObject.Find ("UIGrid (DragView)");
-				UIGrid LaGrid = XD.GetComponent<UIGrid> ();
+				GameObject dragView = GameObject.Find ("UIGrid (DragView)");
+				UIGrid LaGrid = dragView.GetComponent<UIGrid> ();
 
 				// Free container found -- place a copy in it and hide this item
 				if (surface != null && !surface.taskPlaced) {

@@ -10,14 +10,14 @@ public class LoadTasks : MonoBehaviour {
 		
 		TaskLogic.LoadGameDatabase ();
 
-		GameObject gameObject = GameObject.Find("Grid - Tasks");
+		GameObject taskLog = GameObject.Find("Grid - Tasks");
 		List<string> taskSprites = new List<string>();
 
 		// Adds one icon per ordered task and collects the same names for the outcome lookup.
 		for (int i=0; i < GameState.orderedTasks.Count; i++) {
 			string var = (string)GameState.orderedTasks[i];
 			GameObject spriteTask = (GameObject)Resources.Load("Sprite - Task");
-			GameObject taskIcon = NGUITools.AddChild(gameObject, spriteTask);
+			GameObject taskIcon = NGUITools.AddChild(taskLog, spriteTask);
 			taskIcon.transform.localScale = new Vector3(80, 80, 1f);
 			taskIcon.GetComponent<UISprite>().spriteName = (string)GameState.orderedTasks[i];
 			taskSprites.Add((string)GameState.orderedTasks[i]);
@@ -26,16 +26,16 @@ public class LoadTasks : MonoBehaviour {
 	
 		
 		// The outcome prefab is looked up by id under Resources/TaskOutcomes.
-		GameObject task = (GameObject)Resources.Load ("TaskOutcomes/" + TaskLogic.LoadOutcomeId(taskSprites));
-		Transform transform = (Transform)Object.Instantiate (task.transform, new Vector3 (0, 0, 0), Quaternion.identity);
+		GameObject outcomePrefab = (GameObject)Resources.Load ("TaskOutcomes/" + TaskLogic.LoadOutcomeId(taskSprites));
+		Transform outcome = (Transform)Object.Instantiate (outcomePrefab.transform, new Vector3 (0, 0, 0), Quaternion.identity);
 
 		TaskPlaybackManager taskP = GameObject.Find ("PlaybackManager").GetComponent<TaskPlaybackManager> ();
-		taskP.tasksPrefab = transform.gameObject;
+		taskP.tasksPrefab = outcome.gameObject;
 		// The log scrolls one step, then the step with order 0 plays first.
 		taskP.AdvanceTaskLog();
 		taskP.PlayNextTask ();
-		gameObject.GetComponent<UIGrid> ().repositionNow = true;
-		gameObject.transform.position = new Vector3 (0, -110, 0);
+		taskLog.GetComponent<UIGrid> ().repositionNow = true;
+		taskLog.transform.position = new Vector3 (0, -110, 0);
 
 	}
 	

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TaskPlaybackManager : MonoBehaviour {
 
-	private int actualTask=-1;
+	private int currentTask=-1;
 	public GameObject tasksPrefab;
 	// Use this for initialization
 	void Start () {
@@ -17,8 +17,8 @@ public class TaskPlaybackManager : MonoBehaviour {
 	
 	public void AdvanceTaskLog()
 	{
-		GameObject gameObject = GameObject.Find("Grid - Tasks");
-		TweenPosition panelTween = gameObject.GetComponent<TweenPosition>();
+		GameObject taskLog = GameObject.Find("Grid - Tasks");
+		TweenPosition panelTween = taskLog.GetComponent<TweenPosition>();
 		panelTween.from = new Vector3(panelTween.to.x,panelTween.to.y, panelTween.to.z);
 		// Each call scrolls the log up by 110 units, continuing from where the previous tween
 		// ended.
@@ -30,16 +30,16 @@ public class TaskPlaybackManager : MonoBehaviour {
 	
 	public void PlayNextTask()
 	{
-		// Looks for the step whose order is one past the last played step. actualTask starts at -1
+		// Looks for the step whose order is one past the last played step. currentTask starts at -1
 		// and only increases.
 		PlaybackTask[] taskScripts = (PlaybackTask[])tasksPrefab.transform.GetComponentsInChildren<PlaybackTask>();
 		for(int i =0; i < taskScripts.Length; i++ ) 
 		{
-			if(taskScripts[i].order == actualTask+1)
+			if(taskScripts[i].order == currentTask+1)
 			{
-				actualTask++;
-				GameObject actualTaskObj =  taskScripts[i].gameObject;
-				InteractiveTask interactiveTask =  actualTaskObj.GetComponent<InteractiveTask>();
+				currentTask++;
+				GameObject currentTaskObj =  taskScripts[i].gameObject;
+				InteractiveTask interactiveTask =  currentTaskObj.GetComponent<InteractiveTask>();
 				if(interactiveTask != null)
 				{
 					StartInteractiveTask();
