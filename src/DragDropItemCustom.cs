@@ -39,8 +39,7 @@ public class DragDropItemCustom : MonoBehaviour
 						GameObject drop = NGUITools.AddChild (surface.gameObject, prefab);
 						GameObject ChildSprite = transform.FindChild("Sprite").gameObject;
 						GameObject child = NGUITools.AddChild(drop, ChildSprite);
-						Transform t = drop.transform;
-						t.position = surface.transform.position;
+						drop.transform.position = surface.transform.position;
 						// A z of -0.5 puts the copied sprite in front of the slot.
 						child.transform.position = new Vector3(drop.transform.position.x,drop.transform.position.y, -0.5f);
 						child.transform.localScale = new Vector3(60,60,1);

@@ -15,12 +15,12 @@ public class LoadTasks : MonoBehaviour {
 
 		// Adds one icon per ordered task and collects the same names for the outcome lookup.
 		for (int i=0; i < GameState.orderedTasks.Count; i++) {
-			string var = (string)GameState.orderedTasks[i];
+			string taskSprite = (string)GameState.orderedTasks[i];
 			GameObject spriteTask = (GameObject)Resources.Load("Sprite - Task");
 			GameObject taskIcon = NGUITools.AddChild(taskLog, spriteTask);
 			taskIcon.transform.localScale = new Vector3(80, 80, 1f);
-			taskIcon.GetComponent<UISprite>().spriteName = (string)GameState.orderedTasks[i];
-			taskSprites.Add((string)GameState.orderedTasks[i]);
+			taskIcon.GetComponent<UISprite>().spriteName = taskSprite;
+			taskSprites.Add(taskSprite);
 		}
 		
 	

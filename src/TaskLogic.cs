@@ -32,7 +32,7 @@ public static class TaskLogic {
 		Hashtable trace = TaskLogic.possibleOutcomes;
 		string returnedOutcome = null;
 		for (int i = 0; i < list.Count; i++) {
-			if (trace[list[i]] == null || trace[list[i]].GetType().Equals("".GetType()))
+			if (trace[list[i]] == null || trace[list[i]] is string)
 				{
 					returnedOutcome =  (string)trace[list[i]];
 					break;

@@ -32,7 +32,7 @@ public class TaskPlaybackManager : MonoBehaviour {
 	{
 		// Looks for the step whose order is one past the last played step. currentTask starts at -1
 		// and only increases.
-		PlaybackTask[] taskScripts = (PlaybackTask[])tasksPrefab.transform.GetComponentsInChildren<PlaybackTask>();
+		PlaybackTask[] taskScripts = tasksPrefab.transform.GetComponentsInChildren<PlaybackTask>();
 		for(int i =0; i < taskScripts.Length; i++ ) 
 		{
 			if(taskScripts[i].order == currentTask+1)
