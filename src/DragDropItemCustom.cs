@@ -31,9 +31,6 @@ public class DragDropItemCustom : MonoBehaviour
 				// the entry back.
 				DragDropSurfaceCustom surface = (col != null) ? col.gameObject.GetComponent<DragDropSurfaceCustom>() : null;
 
-				GameObject dragView = GameObject.Find ("UIGrid (DragView)");
-				UIGrid LaGrid = dragView.GetComponent<UIGrid> ();
-
 				// Free container found -- place a copy in it and hide this item
 				if (surface != null && !surface.taskPlaced) {
 						GameObject drop = NGUITools.AddChild (surface.gameObject, prefab);
